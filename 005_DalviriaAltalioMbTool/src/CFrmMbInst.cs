@@ -9,6 +9,7 @@ using System.Data;
 using System.Resources;
 using System.Security.AccessControl;
 using System.Security.Principal;
+using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
 
 namespace Dalviria.Altalio.MbTool
 {
@@ -258,7 +259,7 @@ namespace Dalviria.Altalio.MbTool
 		private void btnExecuteX86_Click(object sender, System.EventArgs e)
 		{
 			//ダイアログを閉じる
-			if (Execute(Cmn.GetMemberPath()))
+			if (Execute(GetMemberPathx86()))
 			{
 				Close();
 			}
@@ -655,7 +656,7 @@ namespace Dalviria.Altalio.MbTool
 		/// <returns></returns>
 		private string GetMemberPathx86()
 		{
-			return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFilesX86), @"DALVIRIA\Altalio"), "Member");
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFilesX86), "DALVIRIA", "Altalio", "Member");
 		}
 
 		/// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using System.Resources;
+using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
 
 namespace Dalviria.Altalio.MbTool
 {

@@ -418,6 +418,9 @@ namespace Dalviria.Altalio
         Regional = 30,
         National = 50,
         International = 60,
+        Racehorse = 61,
+        GrandMaster = 62,
+        SpecialClass = 63,
     }
 
     /// <summary>
@@ -484,7 +487,16 @@ namespace Dalviria.Altalio
         /// <summary>ボード・ア・マッチ方式の得点と勝敗点です。</summary>
         BamPlusVp,
         /// <summary>ＩＭＰによる勝敗点です。</summary>
-        ImpVp
+        ImpVp,
+        Vp30,
+        Agg1,
+        Vp,
+        VpScissors,
+        TotalPointTeam,
+        ImpTeam,
+        VpTeam,
+        MatchPoint2S,
+        Vp2S
     }
 
     /// <summary>
@@ -664,6 +676,8 @@ namespace Dalviria.Altalio
         Team = 0x00000003,	// チーム戦
         SrrAndPair = 0x00000004,
         TeamSeries = 0x00000005,	// チームシリーズ戦
+        GrandNationalTeam = 0x00000006,
+        Couple = 0x00000007,
     }
 
     /// <summary>
