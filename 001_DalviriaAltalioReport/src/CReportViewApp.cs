@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Dalviria.Altalio.FrmReport;
+using Dalviria.Altalio.Report;
 
 namespace Dalviria.Altalio.Report
 {

@@ -651,7 +651,7 @@ namespace Dalviria.Altalio.Report
 
 		private void tsmiFileSaveAs_Click( object sender, EventArgs e )
 		{
-			SaveFile( SaveMode.NewFile );
+			SaveFile( SaveMode.As );
 		}
 
 		private void tsmiFileFrmReportParam_Click( object sender, EventArgs e )
@@ -843,7 +843,7 @@ namespace Dalviria.Altalio.Report
 			FormToReport();
 
 			//	上書き保存なのだがファイルらしきものが読み出されなかったとき。
-			if ( m_strFileName == "" || mode == SaveMode.NewFile )
+			if ( m_strFileName == "" || mode == SaveMode.As )
 			{
 				// Save As with a known file seeds the dialog with that file's folder and name.
 				if ( m_strFileName != "" )

@@ -6,6 +6,7 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using Dalviria.Altalio.Report.Properties;
+using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
 
 namespace Dalviria.Altalio.Report
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Dalviria.Cmn.Kernel;
-using Dalviria.Cmn.CtrlLib;
-using Dalviria.Cmn.Util;
-using Dalviria.Altalio.Kernel;
+using Dalviria.Altalio.Common;
+using Dalviria.Altalio;
 
 namespace Dalviria.Altalio.Report
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Reflection;
 using Excel = Microsoft.Office.Interop.Excel;
+using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
 
 namespace Dalviria.Altalio.Report
 {
@@ -996,10 +997,10 @@ namespace Dalviria.Altalio.Report
 					CRepEntSession repEntSession = repEntrant.GetSession(1);
 					switch (repEntSession.TableSide)
 					{
-						case EnTableSide.TableSideA:
+						case EnTableSide.NS:
 							repEntrantListA.Add(repEntrant);
 							break;
-						case EnTableSide.TableSideB:
+						case EnTableSide.EW:
 							repEntrantListB.Add(repEntrant);
 							break;
 					}
@@ -1092,7 +1093,7 @@ namespace Dalviria.Altalio.Report
 								// Column 11 holds the side-B session rank and column 10 the side-A
 								// rank, so n shifts both the column and the iNCompetitors slot (1
 								// for side A, 2 for side B).
-								int n = tableSide == EnTableSide.TableSideB ? 1 : 0;
+								int n = tableSide == EnTableSide.EW ? 1 : 0;
 								if (rank.QualifyingMasterPoint)
 								{
 									// When iNCompetitors for that group is above 0 the rank uses

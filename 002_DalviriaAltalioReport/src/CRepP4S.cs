@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
+using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
 using System.Diagnostics; // for Debug.
 
 namespace Dalviria.Altalio.Report
