@@ -8,11 +8,17 @@ using Xunit;
 public class ExcelExportTests
 {
     // Copies the template as ReportView does, exports through the exporter and returns the saved lines.
-    static string[] Export(CRepExcel repExcel, CReport report, int stratId = 0, bool allEntrants = false)
+    static string Open(CRepExcel repExcel)
     {
         string path = Path.GetTempFileName();
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", repExcel.TemplateFileName), path, true);
         Assert.True(repExcel.OpenFile(path));
+        return path;
+    }
+
+    static string[] Export(CRepExcel repExcel, CReport report, int stratId = 0, bool allEntrants = false)
+    {
+        string path = Open(repExcel);
         bool ok = repExcel.RepToExcel(report, new COptionExcel { StratId = stratId, AllEntrants = allEntrants }, null);
         Assert.True(repExcel.CloseFile());
         Assert.True(ok);
@@ -141,9 +147,7 @@ public class ExcelExportTests
     {
         CReport report = Read("Pair1S.xrp");
         report.ScoringType = CScoringType.NImp;
-        string path = Path.GetTempFileName();
-        File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates", "RepP1S.xlsm"), path, true);
-        Assert.True(CRepExcel.P1S.OpenFile(path));
+        Open(CRepExcel.P1S);
         Assert.False(CRepExcel.P1S.RepToExcel(report, new COptionExcel(), null));
         CRepExcel.P1S.CloseFile();
     }
