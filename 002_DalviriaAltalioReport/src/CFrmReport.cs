@@ -660,6 +660,7 @@ namespace Dalviria.Altalio.Report
 			if ( dlg.ShowDialog() == DialogResult.OK )
 			{
 				ReportToForm();
+				Modified	=	true;
 			}
 		}
 
