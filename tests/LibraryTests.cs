@@ -6,6 +6,9 @@ using Dalviria.Altalio;
 using Xunit;
 using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
 
+// Windows Forms under Mono and the programs' static settings want one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class LibraryTests
 {
     [Fact]
