@@ -256,7 +256,11 @@ namespace Dalviria.Altalio.Report
 		public static T Item<TEnum, T>(XmlTextReader r, CEnumItemCollection<TEnum, T> collection) where TEnum : struct where T : CEnumItem<TEnum>
 		{
 			int iLine = r.LineNumber;
-			string strId = Text(r);
+			return Item(Text(r), iLine, collection);
+		}
+
+		public static T Item<TEnum, T>(string strId, int iLine, CEnumItemCollection<TEnum, T> collection) where TEnum : struct where T : CEnumItem<TEnum>
+		{
 			TEnum id;
 			T item = Enum.TryParse(strId, out id) ? collection.Item(id) : null;
 			if (item == null) { throw new XmlException("Unknown value \"" + strId + "\" in Line " + iLine.ToString()); }
@@ -312,9 +316,14 @@ namespace Dalviria.Altalio.Report
 		public void WriteFile(XmlTextWriter w, string strXmlName)
 		{
 			w.WriteStartElement(strXmlName);
-			if (DalviriaNumber != "") w.WriteAttributeString("number", DalviriaNumber);
+			WriteAttributes(w);
 			w.WriteString(Name);
 			w.WriteEndElement();
+		}
+
+		protected virtual void WriteAttributes(XmlTextWriter w)
+		{
+			if (DalviriaNumber != "") w.WriteAttributeString("number", DalviriaNumber);
 		}
 
 		public void ReadFile(XmlTextReader r, string strXmlName)
@@ -515,6 +524,12 @@ namespace Dalviria.Altalio.Report
 	{
 		public bool Disqualified;
 
+		protected override void WriteAttributes(XmlTextWriter w)
+		{
+			if (Disqualified) w.WriteAttributeString("dq", "1");
+			base.WriteAttributes(w);
+		}
+
 		/// <summary>失格なら "(失格)" を付けた氏名。</summary>
 		public string NameWithDq()
 		{
@@ -597,14 +612,7 @@ namespace Dalviria.Altalio.Report
 				w.WriteAttributeString("blackPoint", MasterPoint.BlackPoint.ToString(CultureInfo.InvariantCulture));
 				w.WriteAttributeString("redPoint", MasterPoint.RedPoint.ToString(CultureInfo.InvariantCulture));
 			}
-			foreach (CRepMember m in RepMemberList)
-			{
-				w.WriteStartElement("Member");
-				if (m.Disqualified) w.WriteAttributeString("dq", "1");
-				if (m.DalviriaNumber != "") w.WriteAttributeString("number", m.DalviriaNumber);
-				w.WriteString(m.Name);
-				w.WriteEndElement();
-			}
+			foreach (CRepMember m in RepMemberList) m.WriteFile(w, "Member");
 			if (OverallRankList.Count > 0) OverallRankList.WriteFile(w, "OverallRank");
 			foreach (CRepEntSession s in RepEntSessionList) s.WriteFile(w);
 			w.WriteEndElement();
@@ -614,11 +622,7 @@ namespace Dalviria.Altalio.Report
 		{
 			FlightId = CXml.Attr(r, "flight");
 			string strA = r.GetAttribute("entryMode");
-			if (strA != null)
-			{
-				EntryMode = CEntryMode.Collection.Item(strA);
-				if (EntryMode == null) throw new XmlException("Unknown value \"" + strA + "\" in Line " + r.LineNumber.ToString());
-			}
+			if (strA != null) EntryMode = CXml.Item(strA, r.LineNumber, CEntryMode.Collection);
 			OverallPoint = CXml.Attr(r, "overallPoint");
 			Discount = CXml.Attr(r, "discount");
 			Wvp = CXml.Attr(r, "wvp");
@@ -667,7 +671,11 @@ namespace Dalviria.Altalio.Report
 		/// <summary>セッション iSessionId の、ストラット iStratId の順位について同じく。</summary>
 		public int GetCommonNCompetitorsOfSessionRank(int iSessionId, int iStratId)
 		{
-			return CommonNCompetitors(e => e.GetSession(iSessionId) == null ? null : e.GetSession(iSessionId).SessionRankList.GetRank(iStratId));
+			return CommonNCompetitors(e =>
+			{
+				CRepEntSession s = e.GetSession(iSessionId);
+				return s == null ? null : s.SessionRankList.GetRank(iStratId);
+			});
 		}
 
 		private int CommonNCompetitors(Func<CRepEntrant, CRank> getRank)

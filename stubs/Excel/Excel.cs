@@ -19,7 +19,7 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Application
     {
-        private Workbook m_activeWorkbook;
+        internal Workbook ActiveWorkbook;
 
         public Application()
         {
@@ -30,11 +30,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public Workbooks Workbooks { get; private set; }
 
-        internal Workbook ActiveWorkbook
-        {
-            set { m_activeWorkbook = value; }
-        }
-
         /// <summary>Keeps the macro name and its arguments (Missing.Value ones left out) in the active workbook.</summary>
         public object Run(object Macro, params object[] Args)
         {
@@ -43,7 +38,7 @@ namespace Microsoft.Office.Interop.Excel
             {
                 if (arg != Missing.Value) args.Add(Workbook.Format(arg));
             }
-            m_activeWorkbook.Runs.Add(Macro + "(" + string.Join(", ", args.ToArray()) + ")");
+            ActiveWorkbook.Runs.Add(Macro + "(" + string.Join(", ", args.ToArray()) + ")");
             return null;
         }
 
@@ -129,14 +124,10 @@ namespace Microsoft.Office.Interop.Excel
             m_worksheet = worksheet;
         }
 
-        /// <summary>The workbook has one sheet, number 1.</summary>
+        /// <summary>The workbook has one sheet, number 1, which every index gives.</summary>
         public object this[object Index]
         {
-            get
-            {
-                if (!1.Equals(Index)) throw new ArgumentOutOfRangeException("Index");
-                return m_worksheet;
-            }
+            get { return m_worksheet; }
         }
     }
 
@@ -174,7 +165,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public object Value2
         {
-            get { return m_workbook.Values[m_key]; }
             set { m_workbook.Values[m_key] = Workbook.Format(value); }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 
 namespace Dalviria.Altalio
@@ -54,14 +55,15 @@ namespace Dalviria.Altalio
             return null;
         }
 
-        /// <summary>Returns the instance whose Name is given, or null when none has it.</summary>
-        public T Item(string name)
+        /// <summary>A new collection of the items that match, in the same order.</summary>
+        public CEnumItemCollection<TEnum, T> FindAll(Predicate<T> match)
         {
+            CEnumItemCollection<TEnum, T> collection = new CEnumItemCollection<TEnum, T>();
             foreach (T item in this)
             {
-                if (item.Name == name) return item;
+                if (match(item)) collection.Add(item);
             }
-            return null;
+            return collection;
         }
     }
 }

@@ -144,10 +144,7 @@ namespace Dalviria.Altalio
         /// <summary>大会種別に選べるムーブメント。個人戦はマスターシートだけです。</summary>
         public static CEnumItemCollection<EnMovementType, CMovementType> GetCollection(CTnmType tnmType)
         {
-            CEnumItemCollection<EnMovementType, CMovementType> collection = new CEnumItemCollection<EnMovementType, CMovementType>();
-            collection.Add(MasterSheet);
-            if (tnmType != CTnmType.Individual) collection.Add(Swiss);
-            return collection;
+            return Collection.FindAll(m => m == MasterSheet || tnmType != CTnmType.Individual);
         }
     }
 
@@ -192,15 +189,8 @@ namespace Dalviria.Altalio
         public static CEnumItemCollection<EnScoringType, CScoringType> GetCollection(CTnmType tnmType, CMovementType movementType, bool bAll)
         {
             if (bAll) return Collection;
-            CEnumItemCollection<EnScoringType, CScoringType> collection = new CEnumItemCollection<EnScoringType, CScoringType>();
             bool bTeam = tnmType != null && tnmType.IsTeam;
-            foreach (CScoringType scoringType in Collection)
-            {
-                if (scoringType.IsTeam != bTeam) continue;
-                if (movementType == CMovementType.Swiss && scoringType.SessionPointUnit != CPointUnit.Vp) continue;
-                collection.Add(scoringType);
-            }
-            return collection;
+            return Collection.FindAll(s => s.IsTeam == bTeam && (movementType != CMovementType.Swiss || s.SessionPointUnit == CPointUnit.Vp));
         }
     }
 
@@ -246,14 +236,9 @@ namespace Dalviria.Altalio
         /// </summary>
         public static CEnumItemCollection<EnVpScale, CVpScale> GetCollection(CScoringType scoringType)
         {
-            CEnumItemCollection<EnVpScale, CVpScale> collection = new CEnumItemCollection<EnVpScale, CVpScale>();
-            if (scoringType == null || scoringType.SessionPointUnit != CPointUnit.Vp) return collection;
+            if (scoringType == null || scoringType.SessionPointUnit != CPointUnit.Vp) return new CEnumItemCollection<EnVpScale, CVpScale>();
             string prefix = scoringType == CScoringType.MpVp ? "MpVp" : scoringType == CScoringType.Houston ? "TpVp" : "ImpVp";
-            foreach (CVpScale vpScale in Collection)
-            {
-                if (vpScale.Name.StartsWith(prefix)) collection.Add(vpScale);
-            }
-            return collection;
+            return Collection.FindAll(v => v.Name.StartsWith(prefix));
         }
     }
 
@@ -271,12 +256,7 @@ namespace Dalviria.Altalio
         /// <summary>1 セッションの大会は午前・午後・夜のどれか、複数セッションの大会は終日です。</summary>
         public static CEnumItemCollection<EnTimeOfDay, CTimeOfDay> GetCollection(int nSessions)
         {
-            CEnumItemCollection<EnTimeOfDay, CTimeOfDay> collection = new CEnumItemCollection<EnTimeOfDay, CTimeOfDay>();
-            foreach (CTimeOfDay timeOfDay in Collection)
-            {
-                if ((timeOfDay == None) == (nSessions != 1)) collection.Add(timeOfDay);
-            }
-            return collection;
+            return Collection.FindAll(t => (t == None) == (nSessions != 1));
         }
     }
 
