@@ -132,9 +132,18 @@ namespace Dalviria.Altalio.MbTool
 
 			//メンバファイルフォルダが存在しなければ作成
 			string strOtherCompanyFileName = "";
-			if (!Directory.Exists(strMemberFileDir))
+			try
 			{
-				Directory.CreateDirectory(strMemberFileDir);
+				if (!Directory.Exists(strMemberFileDir))
+				{
+					Directory.CreateDirectory(strMemberFileDir);
+				}
+			}
+			catch (Exception ex)
+			{
+				this.Cursor = Cursors.Default;
+				MessageBox.Show(ex.Message, "Error: Create Folder", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
 			}
 
 			//ファイル名
@@ -230,7 +239,7 @@ namespace Dalviria.Altalio.MbTool
 				if (Cmn.IsAdministrator)
 				{
 					// Member.des の読み込み権限を与える
-					AddFileSecurity(strOtherCompanyFileName, "Users", FileSystemRights.FullControl, AccessControlType.Allow);
+					AddFileSecurity(strOtherCompanyFileName, "Users", FileSystemRights.Read, AccessControlType.Allow);
 				}
 			}
 			catch (Exception ex)
