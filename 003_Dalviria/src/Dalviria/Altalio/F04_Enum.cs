@@ -840,9 +840,9 @@ namespace Dalviria.Altalio
         /// ByValArray embeds a fixed-length array inline in the struct instead of passing a pointer
         /// to it.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
-        public char[] elfFullName;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        public char[] elfFullName;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
         public char[] elfStyle;
     }
 
