@@ -82,4 +82,17 @@ public class LibraryTests
         ddl.ReplaceItems(new ArrayList());
         Assert.False(ddl.Enabled);
     }
+
+    [Fact]
+    public void LinkCheckBoxSelectsTheLinkObjectWhileItIsListed()
+    {
+        KtDdlChk ddlChk = new KtDdlChk();
+        ddlChk.LinkObject = CTimeOfDay.Afternoon;
+        ddlChk.ReplaceItems(CTimeOfDay.GetCollection(1));
+        ddlChk.Checked = true;
+        Assert.Same(CTimeOfDay.Afternoon, ddlChk.SelectedItem);
+        ddlChk.LinkObject = null;
+        Assert.False(ddlChk.ChkLnk.Enabled);
+        Assert.False(ddlChk.Checked);
+    }
 }

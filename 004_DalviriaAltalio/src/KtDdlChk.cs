@@ -137,10 +137,11 @@ namespace Dalviria.Altalio
 		/// アイテムリンクオブジェクトプロパティ
 		/// </summary>
 		public object LinkObject	{
-			// Setting this does not refresh the checkbox, whose enabled state is recomputed only
-			// by ReplaceItems, so set the link object before replacing the items.
+			// The checkbox is refreshed at once: it is enabled only while the link object is among
+			// the items, and a null or unlisted link object unchecks it.
 			set	{
 				m_objLnk = value;
+				UpdateCheckEnable();
 			}
 			get	{	
 				return m_objLnk;

@@ -100,9 +100,12 @@ namespace Dalviria.Altalio
 		{
 			set
 			{
-				m_iMaximum = value < m_iMinimum
-							? m_iMinimum
-							: value;
+				// A Maximum below Minimum lowers Minimum with it, so an all-negative range can be set
+				// Maximum first.
+				m_iMaximum = value;
+				if(m_iMinimum > m_iMaximum) {
+					m_iMinimum = m_iMaximum;
+				}
 
 				if(m_iIntValue > m_iMaximum) {
 					IntValue = m_iMaximum;
