@@ -198,4 +198,12 @@ public class ExcelExportTests
         Assert.Equal("", Dalviria.Altalio.Common.CAltalioCmn.FlightIdToString(0));
         Assert.Equal("C", Dalviria.Altalio.Common.CAltalioCmn.FlightIdToString(3));
     }
+
+    [Fact]
+    public void AWorkbookThatFailsToOpenLeavesTheExporterFree()
+    {
+        Assert.False(CRepExcel.P1S.OpenFile(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())));
+        Open(CRepExcel.P1S);
+        Assert.True(CRepExcel.P1S.CloseFile());
+    }
 }

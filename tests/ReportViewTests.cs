@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -36,6 +39,24 @@ public class ReportViewTests
         string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Directory.CreateDirectory(dir);
         return dir;
+    }
+
+    // Answers the modal dialogs (message boxes included) that open next, one result each, in turn.
+    static void Answer(params DialogResult[] results)
+    {
+        Queue<DialogResult> queue = new Queue<DialogResult>(results);
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (sender, e) =>
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (!f.Modal || !f.Visible) continue;
+                f.DialogResult = queue.Dequeue();
+                if (queue.Count == 0) timer.Dispose();
+                return;
+            }
+        };
+        timer.Start();
     }
 
     [Fact]
@@ -244,6 +265,44 @@ public class ReportViewTests
             Assert.Same(CFund.Delegate, Field<KtDropDownListBox>(dlg, "ktddlFund").SelectedItem);
             Assert.Same(CTimeOfDay.Afternoon, Field<KtDropDownListBox>(dlg, "ktddlTimeOfDay").SelectedItem);
             Assert.Equal("東京ブリッジクラブ", Field<TextBox>(dlg, "txtSponser").Text);
+        }
+    }
+
+    [Fact]
+    public void ListSortsTheDateColumnByDate()
+    {
+        new CFrmReport(new string[0]).Dispose();
+        string dir = TempDir();
+        foreach (string name in new[] { "Pair1S.xrp", "Strat2S.xrp", "Team.xrp" }) File.Copy(ReportPath(name), Path.Combine(dir, name));
+        CFrmReport.AppData.FrmReportList.RepFolderSpecified = true;
+        CFrmReport.AppData.FrmReportList.UserSpecifiedRepFolder = dir;
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+        using (CFrmReportList list = new CFrmReportList())
+        {
+            list.Show();
+            Call(list, "listView_ColumnClick", null, new ColumnClickEventArgs(1));
+            ListView lv = Field<ListView>(list, "lvRepList");
+            Assert.Equal(new DateTime(2026, 11, 3), ((CFrmReportList.CRepProperty)lv.Items[0].Tag).BeginDate);
+            Assert.Equal(new DateTime(2026, 12, 6), ((CFrmReportList.CRepProperty)lv.Items[2].Tag).BeginDate);
+        }
+        Thread.CurrentThread.CurrentCulture = culture;
+        CFrmReport.AppData.FrmReportList.RepFolderSpecified = false;
+    }
+
+    [Fact]
+    public void ParamDialogOkAndAFailedSaveKeepTheReportModified()
+    {
+        using (CFrmReport form = new CFrmReport(new string[0]))
+        {
+            form.OpenFile(ReportPath("Pair1S.xrp"));
+            Answer(DialogResult.OK);
+            Call(form, "tsmiFileFrmReportParam_Click", null, EventArgs.Empty);
+            Assert.True(form.Modified);
+            form.FileName = Path.Combine(TempDir(), "missing", "a.xrp");
+            Answer(DialogResult.Yes, DialogResult.OK);
+            Assert.False(form.CheckDiscard());
+            Assert.True(form.Modified);
         }
     }
 }

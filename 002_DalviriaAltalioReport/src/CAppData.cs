@@ -151,55 +151,63 @@ namespace Dalviria.Altalio.Report
       }
       StreamReader sr = new StreamReader (path);
       XmlTextReader r = new XmlTextReader (path);
-      // A document that contains a DTD makes the reader throw instead of processing it.
-      r.DtdProcessing = DtdProcessing.Prohibit;
-      // The root must be a ReportView element. Any other root raises an XmlException.
-      if ( r.MoveToContent() != XmlNodeType.Element || r.Name != XmlName )
-        throw new XmlException("SyntaxError(4) in Line "+r.LineNumber.ToString(), null);
-      // Moves to the first node inside the root. A reader at end of file leaves all defaults in
-      // place.
-      if ( r.Read() )
+      // Both readers are closed in finally, so a settings file that fails to read is not kept
+      // open.
+      try
       {
-        bool done = false;
-        for ( int loop=0; !done; )
+        // A document that contains a DTD makes the reader throw instead of processing it.
+        r.DtdProcessing = DtdProcessing.Prohibit;
+        // The root must be a ReportView element. Any other root raises an XmlException.
+        if ( r.MoveToContent() != XmlNodeType.Element || r.Name != XmlName )
+          throw new XmlException("SyntaxError(4) in Line "+r.LineNumber.ToString(), null);
+        // Moves to the first node inside the root. A reader at end of file leaves all defaults in
+        // place.
+        if ( r.Read() )
         {
-          if ( loop > 1000)
-            throw new XmlException("Too many Loop in Line "+r.LineNumber.ToString(), null);
-          switch ( r.MoveToContent() )
+          bool done = false;
+          for ( int loop=0; !done; )
           {
-            case XmlNodeType.Element:
-              switch ( r.Name )
-              {
-                case "View":
-                  // Each section reader consumes its own end tag, so this loop always sees the
-                  // next sibling or the root end tag.
-                  View.ReadFile(r);
-                  break;
-                case "Excel":
-                  Excel.ReadFile(r);
-                  break;
-                case "FrmReportList":
-                  FrmReportList.ReadFile(r);
-                  break;
-                default:
-                  r.Skip();
-                  break;
-              }
+            if ( loop > 1000)
+              throw new XmlException("Too many Loop in Line "+r.LineNumber.ToString(), null);
+            switch ( r.MoveToContent() )
+            {
+              case XmlNodeType.Element:
+                switch ( r.Name )
+                {
+                  case "View":
+                    // Each section reader consumes its own end tag, so this loop always sees the
+                    // next sibling or the root end tag.
+                    View.ReadFile(r);
+                    break;
+                  case "Excel":
+                    Excel.ReadFile(r);
+                    break;
+                  case "FrmReportList":
+                    FrmReportList.ReadFile(r);
+                    break;
+                  default:
+                    r.Skip();
+                    break;
+                }
+                break;
+              case XmlNodeType.EndElement:
+                if ( r.Name != XmlName )
+                  throw new XmlException("SyntaxError(52) in Line "+r.LineNumber.ToString(), null);
+                // The root end tag is not consumed. Reading stops here, and anything after it is
+                // ignored.
+                done = true;
               break;
-            case XmlNodeType.EndElement:
-              if ( r.Name != XmlName )
-                throw new XmlException("SyntaxError(52) in Line "+r.LineNumber.ToString(), null);
-              // The root end tag is not consumed. Reading stops here, and anything after it is
-              // ignored.
-              done = true;
-            break;
-            default:
-                        throw new XmlException("SyntaxError(13) in Line " + r.LineNumber.ToString(), null);
+              default:
+                          throw new XmlException("SyntaxError(13) in Line " + r.LineNumber.ToString(), null);
+            }
           }
         }
       }
-      r.Close();
-      sr.Close();
+      finally
+      {
+        r.Close();
+        sr.Close();
+      }
     }
 
     public class CFrmReportList

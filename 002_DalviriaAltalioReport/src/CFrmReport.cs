@@ -641,6 +641,7 @@ namespace Dalviria.Altalio.Report
 				{
 					OpenFile( dlg.FileName );
 				}
+				dlg.Dispose();
 			}
 		}
 
@@ -673,6 +674,8 @@ namespace Dalviria.Altalio.Report
 			var		rep_excel					=	tscbExcelTemplate.SelectedItem as CRepExcel;
 			string	path_template				=	Path.Combine( ExcelTemplateFolder, rep_excel.TemplateFileName );
 			
+			// The dialog is shared with Save As, so its report filter is put back after it is shown.
+			string	filterReport				=	saveFileDialog.Filter;
 			saveFileDialog.Filter				=	"Excel ファイル(*.xlsm)|*.xlsm";
 			saveFileDialog.InitialDirectory		=	Path.GetDirectoryName( m_strFileName );
 			// Example: "open.xrp" proposes "open.xlsm". For one flight the name becomes "open_" +
@@ -690,7 +693,9 @@ namespace Dalviria.Altalio.Report
 				repExcelOption.StratId			=	0;
 			}
 
-			if ( saveFileDialog.ShowDialog() != DialogResult.OK ) return;
+			DialogResult	result				=	saveFileDialog.ShowDialog();
+			saveFileDialog.Filter				=	filterReport;
+			if ( result != DialogResult.OK ) return;
 
 			Cursor				=	Cursors.WaitCursor;
 
@@ -819,8 +824,9 @@ namespace Dalviria.Altalio.Report
 				AppData.WriteFile();
 
 				// Settings are still written, but the modeless form is hidden and the close is
-				// cancelled so the owner can show it again.
-				if ( m_bModeless )
+				// cancelled so the owner can show it again. When the owner closes, this form closes
+				// with it.
+				if ( m_bModeless && e.CloseReason != CloseReason.FormOwnerClosing )
 				{
 					e.Cancel				=	true;
 					Hide();
@@ -898,10 +904,9 @@ namespace Dalviria.Altalio.Report
 					if ( saveFileDialog.ShowDialog() == DialogResult.OK )
 					{
 						// With the name set, SaveFile in Overwrite mode writes without asking
-						// again.
+						// again. A failed write keeps the report, as Cancel does.
 						m_strFileName		=	saveFileDialog.FileName;
-						SaveFile( SaveMode.Overwrite );
-						return	true;
+						return	SaveFile( SaveMode.Overwrite );
 					}
 					else
 					{
@@ -909,9 +914,7 @@ namespace Dalviria.Altalio.Report
 					}
 				}
 				//	フルネームが空じゃない時は上書き保存の要求
-				SaveFile( SaveMode.Overwrite );
-
-				return	true;
+				return	SaveFile( SaveMode.Overwrite );
 
 			case DialogResult.No:
 				return	true;

@@ -213,7 +213,7 @@ public class CFrmReportList : System.Windows.Forms.Form
 			new StColumnProperty
 				("報告書コード",	    80, HorizontalAlignment.Left,	typeof(string)),
 			new StColumnProperty
-				("日付",		        40, HorizontalAlignment.Left,	typeof(string)),
+				("日付",		        40, HorizontalAlignment.Left,	typeof(DateTime)),
 			new StColumnProperty
 				("競技会名",	       160, HorizontalAlignment.Left,	typeof(string)),
 		};
@@ -276,12 +276,13 @@ public class CFrmReportList : System.Windows.Forms.Form
 		{
 			File.Delete(repProp.FileName);
 		}
-		catch
+		catch(Exception ex)
 		{
+			// A file that could not be deleted stays listed, and the user is told why.
+			MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			return;
 		}
 
-		// The entry is removed even when File.Delete threw, because that exception is swallowed; a
-		// file that is still on disk shows up again on the next RefreshRepList.
 		m_repPropertyList.Remove(repProp);
 	}
 	
@@ -361,11 +362,21 @@ public class CFrmReportList : System.Windows.Forms.Form
 
 		if(dlg.ShowDialog() == DialogResult.OK)
 		{
-			AppData.RepFolderSpecified = true;
-			// The choice is stored in AppData before the list is refreshed, so it is kept even if
-			// reading the folder fails.
-			AppData.UserSpecifiedRepFolder = m_strRepFolder = dlg.SelectedPath;
-			RefreshRepList();
+			string strOldRepFolder = m_strRepFolder;
+			try
+			{
+				m_strRepFolder = dlg.SelectedPath;
+				RefreshRepList();
+				// The choice is stored only after the folder was listed, so a folder that cannot be
+				// read is not opened again at the next start.
+				AppData.RepFolderSpecified = true;
+				AppData.UserSpecifiedRepFolder = m_strRepFolder;
+			}
+			catch(Exception ex)
+			{
+				m_strRepFolder = strOldRepFolder;
+				MessageBox.Show(ex.Message, "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 		
 		UpdateDialogControls();
@@ -776,6 +787,12 @@ public class CFrmReportList : System.Windows.Forms.Form
 				{
 					iResult = ix - iy;
 				}
+			}
+			else if(m_dataType == typeof(DateTime))
+			{
+				// Dates compare by the report's BeginDate, not by the culture's long date text.
+				iResult = DateTime.Compare(((CRepProperty)((ListViewItem)x).Tag).BeginDate,
+										   ((CRepProperty)((ListViewItem)y).Tag).BeginDate);
 			}
 			else
 			{

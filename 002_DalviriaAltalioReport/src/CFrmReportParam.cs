@@ -302,6 +302,7 @@ namespace Dalviria.Altalio.Report
                 // Concatenating with "" gives an empty string when Sponser is null.
                 txtSponser.Text = this.Report.Sponser + "";
             }
+            frm.Dispose();
             return;
         }
 
@@ -320,10 +321,13 @@ namespace Dalviria.Altalio.Report
                 CRating rating = (CRating)ktddlRating.Items[e.Index];
 
                 //項目の色で四角を描く
-                e.Graphics.FillRectangle(
-                    new SolidBrush(rating.Color), 
-                    e.Bounds.X, e.Bounds.Y,
-                    e.Bounds.Width, e.Bounds.Height);
+                using (SolidBrush brush = new SolidBrush(rating.Color))
+                {
+                    e.Graphics.FillRectangle(
+                        brush, 
+                        e.Bounds.X, e.Bounds.Y,
+                        e.Bounds.Width, e.Bounds.Height);
+                }
                 //項目のテキストを表示
                 e.Graphics.DrawString(rating.Text, e.Font, Brushes.Black, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height));
             }
@@ -344,6 +348,7 @@ namespace Dalviria.Altalio.Report
                 this.NFlights = frm.IntValue;
                 this.Report.NFlights = this.NFlights;
             }
+            frm.Dispose();
         }
 
         private void btnFlight_Click(object sender, EventArgs e)
@@ -358,6 +363,7 @@ namespace Dalviria.Altalio.Report
                 this.Report.Director = frm.Person;
                 txtDirector.Text = this.Report.Director.Name;
             }
+            frm.Dispose();
             return;
         }
 

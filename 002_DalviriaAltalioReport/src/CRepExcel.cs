@@ -191,25 +191,36 @@ namespace Dalviria.Altalio.Report
 			m_xlsApp.Visible = false;
 
 			object objNothing = Missing.Value;
-			m_xlsWorkbook = m_xlsApp.Workbooks.Open(
-				m_strFileName,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing,
-				objNothing);
+			try
+			{
+				m_xlsWorkbook = m_xlsApp.Workbooks.Open(
+					m_strFileName,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing,
+					objNothing);
 
-			// Every later cell and range write goes to the first sheet of the workbook.
-			m_xlsWorksheet = m_xlsWorkbook.Sheets[1] as Excel.Worksheet;
+				// Every later cell and range write goes to the first sheet of the workbook.
+				m_xlsWorksheet = m_xlsWorkbook.Sheets[1] as Excel.Worksheet;
+			}
+			catch
+			{
+				// A workbook that cannot be opened quits the hidden Excel, so a later OpenFile can
+				// start again.
+				bExceptionCaught = true;
+				m_xlsApp.Quit();
+				m_xlsApp = null;
+			}
 
 			return !bExceptionCaught;
 		}
