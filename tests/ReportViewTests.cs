@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Threading;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Dalviria.Altalio;
@@ -39,6 +39,18 @@ public class ReportViewTests
         string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Directory.CreateDirectory(dir);
         return dir;
+    }
+
+    // Shows the report list on the folder, as File > Open does once that folder was chosen.
+    static CFrmReportList ShowList(string dir)
+    {
+        new CFrmReport(new string[0]).Dispose();
+        CFrmReport.AppData.FrmReportList.RepFolderSpecified = true;
+        CFrmReport.AppData.FrmReportList.UserSpecifiedRepFolder = dir;
+        CFrmReportList list = new CFrmReportList();
+        list.Show();
+        CFrmReport.AppData.FrmReportList.RepFolderSpecified = false;
+        return list;
     }
 
     // Answers the modal dialogs (message boxes included) that open next, one result each, in turn.
@@ -128,15 +140,11 @@ public class ReportViewTests
     [Fact]
     public void ListShowsReadErrorRowsAndCounts()
     {
-        new CFrmReport(new string[0]).Dispose();
         string dir = TempDir();
         File.Copy(ReportPath("Pair1S.xrp"), Path.Combine(dir, "a.xrp"));
         File.WriteAllText(Path.Combine(dir, "b.xrp"), "broken");
-        CFrmReport.AppData.FrmReportList.RepFolderSpecified = true;
-        CFrmReport.AppData.FrmReportList.UserSpecifiedRepFolder = dir;
-        using (CFrmReportList list = new CFrmReportList())
+        using (CFrmReportList list = ShowList(dir))
         {
-            list.Show();
             ListView lv = Field<ListView>(list, "lvRepList");
             Assert.Equal(2, lv.Items.Count);
             Assert.Equal("R2026-0456", lv.Items[0].Text);
@@ -148,7 +156,6 @@ public class ReportViewTests
             Assert.Equal(Path.Combine(dir, "a.xrp"), list.FileName);
             Assert.Equal(DialogResult.OK, list.DialogResult);
         }
-        CFrmReport.AppData.FrmReportList.RepFolderSpecified = false;
     }
 
     [Fact]
@@ -271,23 +278,18 @@ public class ReportViewTests
     [Fact]
     public void ListSortsTheDateColumnByDate()
     {
-        new CFrmReport(new string[0]).Dispose();
         string dir = TempDir();
         foreach (string name in new[] { "Pair1S.xrp", "Strat2S.xrp", "Team.xrp" }) File.Copy(ReportPath(name), Path.Combine(dir, name));
-        CFrmReport.AppData.FrmReportList.RepFolderSpecified = true;
-        CFrmReport.AppData.FrmReportList.UserSpecifiedRepFolder = dir;
         CultureInfo culture = Thread.CurrentThread.CurrentCulture;
         Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-        using (CFrmReportList list = new CFrmReportList())
+        using (CFrmReportList list = ShowList(dir))
         {
-            list.Show();
             Call(list, "listView_ColumnClick", null, new ColumnClickEventArgs(1));
             ListView lv = Field<ListView>(list, "lvRepList");
             Assert.Equal(new DateTime(2026, 11, 3), ((CFrmReportList.CRepProperty)lv.Items[0].Tag).BeginDate);
             Assert.Equal(new DateTime(2026, 12, 6), ((CFrmReportList.CRepProperty)lv.Items[2].Tag).BeginDate);
         }
         Thread.CurrentThread.CurrentCulture = culture;
-        CFrmReport.AppData.FrmReportList.RepFolderSpecified = false;
     }
 
     [Fact]
