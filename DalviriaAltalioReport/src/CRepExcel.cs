@@ -620,9 +620,8 @@ namespace Dalviria.Altalio.Report
 			int iNRows = 0;
 			foreach (CRepEntrant repEntrant in rep.RepEntrantList)
 			{
-				// Tag must already hold a bool set by SetPrintFlag; unboxing a null or non-bool
-				// Tag throws here.
-				if ((bool)repEntrant.Tag)
+				// Tag is set by SetPrintFlag.
+				if (repEntrant.Tag)
 				{
 					// Each result-table row holds two members, so an entrant takes ceil(members /
 					// 2) rows: 1 or 2 members give 1 row, 3 or 4 give 2 rows, and 0 members give 0
@@ -1043,7 +1042,7 @@ namespace Dalviria.Altalio.Report
 			int i = 1;
 			foreach (CRepEntrant repEntrant in rep.RepEntrantList)
 			{
-				if ((bool)repEntrant.Tag)
+				if (repEntrant.Tag)
 				{
 					CRank rank;
 
@@ -1254,7 +1253,7 @@ namespace Dalviria.Altalio.Report
 			int i = 1;
 			foreach (CRepEntrant repEntrant in rep.RepEntrantList)
 			{
-				if ((bool)repEntrant.Tag)
+				if (repEntrant.Tag)
 				{
 					CRank rank;
 

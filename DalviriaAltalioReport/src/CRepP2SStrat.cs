@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
-using System.Diagnostics; // for Debug.
 
 namespace Dalviria.Altalio.Report
 {
@@ -105,21 +104,17 @@ namespace Dalviria.Altalio.Report
 				if (repEntrant.Tag)
 				{
 					CRank rank;
-					CRank tmp;
 
 					// Overall ranks for strats 1, 2 and 3 go in columns 1 to 3, each only when it
 					// qualifies for master points.
 					rank = repEntrant.OverallRankList.GetRank(1);
-					tmp = rank;
-					if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 1, tmp.ToString1());
+					if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 1, rank.ToString1());
 					
 					rank = repEntrant.OverallRankList.GetRank(2);
-					tmp = rank;
-					if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 2, tmp.ToString1());
+					if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 2, rank.ToString1());
 					
 					rank = repEntrant.OverallRankList.GetRank(3);
-					tmp = rank;
-					if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 3, tmp.ToString1());
+					if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 3, rank.ToString1());
 					
 					if (repEntrant.RepMemberList.Count > 0)
 					{
@@ -141,26 +136,20 @@ namespace Dalviria.Altalio.Report
 					if ((repEntSession = repEntrant.GetSession(1)) != null)
 					{
 						rank = repEntSession.SessionRankList.GetRank(1);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 11, nCompetitors[1, 1] > 0 ? tmp.ToString1() : rank.ToString());
+						if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 11, nCompetitors[1, 1] > 0 ? rank.ToString1() : rank.ToString());
 						rank = repEntSession.SessionRankList.GetRank(2);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 12, nCompetitors[1, 2] > 0 ? tmp.ToString1() : rank.ToString());
+						if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 12, nCompetitors[1, 2] > 0 ? rank.ToString1() : rank.ToString());
 						rank = repEntSession.SessionRankList.GetRank(3);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 13, nCompetitors[1, 3] > 0 ? tmp.ToString1() : rank.ToString());
+						if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 13, nCompetitors[1, 3] > 0 ? rank.ToString1() : rank.ToString());
 					}
 					if ((repEntSession = repEntrant.GetSession(2)) != null)
 					{
 						rank = repEntSession.SessionRankList.GetRank(1);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 14, nCompetitors[2, 1] > 0 ? tmp.ToString1() : rank.ToString());
+						if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 14, nCompetitors[2, 1] > 0 ? rank.ToString1() : rank.ToString());
 						rank = repEntSession.SessionRankList.GetRank(2);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 15, nCompetitors[2, 2] > 0 ? tmp.ToString1() : rank.ToString());
+						if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 15, nCompetitors[2, 2] > 0 ? rank.ToString1() : rank.ToString());
 						rank = repEntSession.SessionRankList.GetRank(3);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 16, nCompetitors[2, 3] > 0 ? tmp.ToString1() : rank.ToString());
+						if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 16, nCompetitors[2, 3] > 0 ? rank.ToString1() : rank.ToString());
 					}
 					if (repEntrant.MasterPoint != null)
 					{

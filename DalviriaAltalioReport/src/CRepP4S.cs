@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
-using System.Diagnostics; // for Debug.
 
 namespace Dalviria.Altalio.Report
 {
@@ -106,10 +105,9 @@ namespace Dalviria.Altalio.Report
 				if (repEntrant.Tag)
 				{
 					CRank rank = repEntrant.OverallRankList.GetRank(stratId);
-					CRank tmp =rank;
 					// A rank is shown only when it qualifies for master points; otherwise the cell
 					// stays empty.
-					if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 1, tmp.ToString1());
+					if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 1, rank.ToString1());
 					if (repEntrant.RepMemberList.Count > 0)
 					{
 						SetValue(resultTable, row, 2, repEntrant.RepMemberList[0].NameWithDq());
@@ -131,39 +129,35 @@ namespace Dalviria.Altalio.Report
 					if ((repEntSession = repEntrant.GetSession(1)) != null)
 					{
 						rank = repEntSession.SessionRankList.GetRank(stratId);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint)
+						if (rank != null && rank.QualifyingMasterPoint)
 						{
 							// With a zero common session count the plain ToString form is used
 							// instead of ToString1.
-							SetValue(resultTable, row, 9, nCompetitors[1] > 0 ? tmp.ToString1() : rank.ToString());
+							SetValue(resultTable, row, 9, nCompetitors[1] > 0 ? rank.ToString1() : rank.ToString());
 						}
 					}
 					if ((repEntSession = repEntrant.GetSession(2)) != null)
 					{
 						rank = repEntSession.SessionRankList.GetRank(stratId);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint)
+						if (rank != null && rank.QualifyingMasterPoint)
 						{
-							SetValue(resultTable, row, 10, nCompetitors[2] > 0 ? tmp.ToString1() : rank.ToString());
+							SetValue(resultTable, row, 10, nCompetitors[2] > 0 ? rank.ToString1() : rank.ToString());
 						}
 					}
 					if ((repEntSession = repEntrant.GetSession(3)) != null)
 					{
 						rank = repEntSession.SessionRankList.GetRank(stratId);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint)
+						if (rank != null && rank.QualifyingMasterPoint)
 						{
-							SetValue(resultTable, row, 11, nCompetitors[3] > 0 ? tmp.ToString1() : rank.ToString());
+							SetValue(resultTable, row, 11, nCompetitors[3] > 0 ? rank.ToString1() : rank.ToString());
 						}
 					}
 					if ((repEntSession = repEntrant.GetSession(4)) != null)
 					{
 						rank = repEntSession.SessionRankList.GetRank(stratId);
-						tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint)
+						if (rank != null && rank.QualifyingMasterPoint)
 						{
-							SetValue(resultTable, row, 12, nCompetitors[4] > 0 ? tmp.ToString1() : rank.ToString());
+							SetValue(resultTable, row, 12, nCompetitors[4] > 0 ? rank.ToString1() : rank.ToString());
 						}
 					}
 					if (repEntrant.MasterPoint != null)

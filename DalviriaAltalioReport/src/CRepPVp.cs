@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
 using Cmn = Dalviria.Altalio.Common.CAltalioCmn;
-using System.Diagnostics; // for Debug.
 
 namespace Dalviria.Altalio.Report
 {
@@ -93,8 +92,7 @@ namespace Dalviria.Altalio.Report
 					int i=0;
 					int j=0;
 					CRank rank = repEntrant.OverallRankList.GetRank(stratId);
-					CRank tmp= rank;
-					if (tmp != null && tmp.QualifyingMasterPoint) SetValue(resultTable, row, 1, tmp.ToString1());
+					if (rank != null && rank.QualifyingMasterPoint) SetValue(resultTable, row, 1, rank.ToString1());
 					// Members fill left then right, then wrap to the next row. For example five
 					// members use three rows.
 					for (int k=0; k<repEntrant.RepMemberList.Count; k++)

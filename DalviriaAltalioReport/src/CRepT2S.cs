@@ -118,20 +118,18 @@ namespace Dalviria.Altalio.Report
 					if ((repEntSession = repEntrant.GetSession(1)) != null)
 					{
 						rank = repEntSession.SessionRankList.GetRank(0);
-						CRank tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint)
+						if (rank != null && rank.QualifyingMasterPoint)
 						{
 							// A zero common session count switches to the plain ToString form.
-							SetValue(resultTable, row, 9, nCompetitors[1] > 0 ? tmp.ToString1() : rank.ToString());
+							SetValue(resultTable, row, 9, nCompetitors[1] > 0 ? rank.ToString1() : rank.ToString());
 						}
 					}
 					if ((repEntSession = repEntrant.GetSession(2)) != null)
 					{
 						rank = repEntSession.SessionRankList.GetRank(0);
-						CRank tmp = rank;
-						if (tmp != null && tmp.QualifyingMasterPoint)
+						if (rank != null && rank.QualifyingMasterPoint)
 						{
-							SetValue(resultTable, row, 10, nCompetitors[2] > 0 ? tmp.ToString1() : rank.ToString());
+							SetValue(resultTable, row, 10, nCompetitors[2] > 0 ? rank.ToString1() : rank.ToString());
 						}
 					}
 					if (repEntrant.MasterPoint != null)

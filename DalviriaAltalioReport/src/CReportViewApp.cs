@@ -1,11 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Dalviria.Altalio.Report;
 
 namespace Dalviria.Altalio.Report
 {
     /// <summary>
-    /// 应用程序入口。
+    /// アプリケーションのエントリ ポイントです。
     /// </summary>
     public class CReportViewApp
     {
