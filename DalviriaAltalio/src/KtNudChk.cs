@@ -149,7 +149,7 @@ namespace Dalviria.Altalio
 		}
 
 		/// <summary>
-		/// 連結值
+		/// 連結値
 		/// </summary>
 		public int LinkValue{
 			set{

@@ -131,7 +131,7 @@ namespace Dalviria.Altalio.MbTool
 			}
 
 			//メンバファイルフォルダが存在しなければ作成
-			string strOtherCompanyFileName = "";
+			string strMemberFileName = "";
 			try
 			{
 				if (!Directory.Exists(strMemberFileDir))
@@ -185,7 +185,7 @@ namespace Dalviria.Altalio.MbTool
 			}
 
 			//Member.des ファイル
-			strOtherCompanyFileName = Path.Combine(strMemberFileDir, "Member.des");
+			strMemberFileName = Path.Combine(strMemberFileDir, "Member.des");
 			
 			//MemberNew.des ファイル
 			strDstFileNameNew = Path.Combine(strMemberFileDir, "MemberNew.des");
@@ -215,14 +215,14 @@ namespace Dalviria.Altalio.MbTool
 			//Member.des ファイルが存在する場合、削除
 			try
 			{
-				if (File.Exists(strOtherCompanyFileName))
+				if (File.Exists(strMemberFileName))
 				{
 					// 読み取り専用属性が付加されている場合を想定し属性を除去する
-					if ((File.GetAttributes(strOtherCompanyFileName) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+					if ((File.GetAttributes(strMemberFileName) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
 					{
-						File.SetAttributes(strOtherCompanyFileName, File.GetAttributes(strOtherCompanyFileName) ^ FileAttributes.ReadOnly);
+						File.SetAttributes(strMemberFileName, File.GetAttributes(strMemberFileName) ^ FileAttributes.ReadOnly);
 					}
-					File.Delete(strOtherCompanyFileName);						
+					File.Delete(strMemberFileName);						
 				}
 			}
 			catch (Exception ex)
@@ -235,11 +235,11 @@ namespace Dalviria.Altalio.MbTool
 			//MemberNew.des を Member.des にローテート			
 			try
 			{
-				File.Move(strDstFileNameNew, strOtherCompanyFileName);
+				File.Move(strDstFileNameNew, strMemberFileName);
 				if (Cmn.IsAdministrator)
 				{
 					// Member.des の読み込み権限を与える
-					AddFileSecurity(strOtherCompanyFileName, "Users", FileSystemRights.Read, AccessControlType.Allow);
+					AddFileSecurity(strMemberFileName, "Users", FileSystemRights.Read, AccessControlType.Allow);
 				}
 			}
 			catch (Exception ex)

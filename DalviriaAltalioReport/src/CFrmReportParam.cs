@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Dalviria.Altalio.Common;
-using Dalviria.Altalio;
 
 namespace Dalviria.Altalio.Report
 {
